@@ -354,6 +354,9 @@ namespace Scared_IRL
                         }
                         all_level_textures.Add(Content.Load<Texture2D>("game/yellow_2"));
                         all_level_textures.Add(Content.Load<Texture2D>("game/yellow_3"));
+                        // The room switch picks the feed from the next tick on; the first frame
+                        // shows room 1's.
+                        on_screen = all_level_textures[5];
                     }
                     // Scene 4 sounds are 0 wakeup, 1 monster_roar, 2 slam and 3 surprise.
                     // Textures: office 0-36, to_paper 37-46, board 47-52, sit_ 53-63, open_ 64-69,
@@ -1398,7 +1401,7 @@ namespace Scared_IRL
                             can_move = false;
                             circle = false;
                             camera_index = 0;
-                            for (int i = 37; i < 45; i++)
+                            for (int i = 37; i < 47; i++)
                             {
                                 camera_shots.Add(i);
                             }
@@ -1408,7 +1411,7 @@ namespace Scared_IRL
                             can_move = true;
                             circle = false;
                             camera_index = 0;
-                            camera_shots.Add(45);
+                            camera_shots.Add(46);
                             new_option = new option("A", 0, 1, "scene4_paper_to_office", "scene4_office_pan");
                             this.option.Add(new_option);
                             break;
@@ -2099,9 +2102,9 @@ namespace Scared_IRL
                         {
                             sounds[0].Play();
                         }
-                        // In the 28-frame TV sequence, indices 7, 17 and 23 are the first frame of
+                        // In the 28-frame TV sequence, indices 7, 17 and 22 are the first frame of
                         // each run (139, 59 and 140). The chh sound marks each cut.
-                        if (my_camera == "scene0_B_watch_tv" && time_between == 5f && (camera_index == 7 || camera_index == 17 || camera_index == 23))
+                        if (my_camera == "scene0_B_watch_tv" && time_between == 5f && (camera_index == 7 || camera_index == 17 || camera_index == 22))
                         {
                             sounds[2].Play();
                         }

@@ -3,9 +3,11 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -21,11 +23,26 @@ namespace Scared_IRL.Tests
     {
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
         static Thread thread;
+        // Every game stays referenced: a finalizer that frees a window off this thread kills X.
+        static readonly List<Game1> games = new List<Game1>();
         public static VirtualPad.VirtualPad one;
         public static VirtualPad.VirtualPad two;
 
         public readonly Game1 game;
         readonly Stack<IEnumerator> steps = new Stack<IEnumerator>();
+        ExceptionDispatchInfo failure;
+
+        // MonoGame's list of the sound instances that play; each tick the ones found there are
+        // noted and stopped, so the next tick finds only sounds played on that tick.
+        static readonly IList playing = (IList)typeof(SoundEffect).Assembly.GetType("Microsoft.Xna.Framework.Audio.SoundEffectInstancePool")
+            .GetField("_playingInstances", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        static readonly FieldInfo effect = typeof(SoundEffectInstance).GetField("_effect", BindingFlags.NonPublic | BindingFlags.Instance);
+        readonly List<object> heard = new List<object>();
+
+        /// <summary>
+        /// The frames shown, each run of one frame noted once; a test clears it to start.
+        /// </summary>
+        public readonly List<int> frames = new List<int>();
 
         Play(Game1 game, Func<Play, IEnumerable> script) : base(game)
         {
@@ -47,6 +64,7 @@ namespace Scared_IRL.Tests
                 try
                 {
                     var game = new Game1 { IsFixedTimeStep = false };
+                    games.Add(game);
                     if (one == null && VirtualPad.VirtualPad.SdlReady())
                     {
                         one = new VirtualPad.VirtualPad();
@@ -57,8 +75,10 @@ namespace Scared_IRL.Tests
                         pad.SetA(false);
                         pad.SetStick(0f, 0f);
                     }
-                    game.Components.Add(new Play(game, script));
+                    var play = new Play(game, script);
+                    game.Components.Add(play);
                     game.Run();
+                    error = play.failure;
                 }
                 catch (Exception e)
                 {
@@ -72,10 +92,31 @@ namespace Scared_IRL.Tests
 
         public override void Update(GameTime gameTime)
         {
+            heard.Clear();
+            foreach (SoundEffectInstance instance in playing)
+            {
+                heard.Add(effect.GetValue(instance));
+                instance.Stop();
+            }
+            if (frames.Count == 0 || frames[frames.Count - 1] != game.looking_at)
+            {
+                frames.Add(game.looking_at);
+            }
             while (steps.Count > 0)
             {
                 IEnumerator top = steps.Peek();
-                if (!top.MoveNext())
+                bool more;
+                try
+                {
+                    more = top.MoveNext();
+                }
+                catch (Exception e)
+                {
+                    // The test has failed: the game exits cleanly, so the next one can run.
+                    failure = ExceptionDispatchInfo.Capture(e);
+                    break;
+                }
+                if (!more)
                 {
                     steps.Pop();
                 }
@@ -91,18 +132,26 @@ namespace Scared_IRL.Tests
             Game.Exit();
         }
 
+        /// <summary>
+        /// Whether the current scene's sound at this index played on this tick.
+        /// </summary>
+        public bool Heard(int sound)
+        {
+            return heard.Contains(game.sounds[sound]);
+        }
+
         public T Private<T>(string name)
         {
             return (T)typeof(Game1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
         }
 
-        public IEnumerable Until(Func<bool> done, int most = 20000)
+        public IEnumerable Until(Func<bool> done, int most = 20000, [CallerLineNumber] int line = 0)
         {
             for (int tick = 0; !done(); tick++)
             {
                 if (tick >= most)
                 {
-                    throw new TimeoutException("still waiting after " + most + " ticks, in shot " + game.my_camera);
+                    throw new TimeoutException("still waiting after " + most + " ticks for line " + line + ", in shot " + game.my_camera);
                 }
                 yield return null;
             }
@@ -139,6 +188,35 @@ namespace Scared_IRL.Tests
         }
 
         /// <summary>
+        /// Holds the stick left or right until camera_index is there; without a direction, the
+        /// way there.
+        /// </summary>
+        public IEnumerable Look(int index, float x = 0f)
+        {
+            if (x == 0f)
+            {
+                x = index > game.camera_index ? 1f : -1f;
+            }
+            return Hold(x, 0f, () => game.camera_index == index);
+        }
+
+        /// <summary>
+        /// Holds the stick up until the shot is built.
+        /// </summary>
+        public IEnumerable Walk(string camera)
+        {
+            return Hold(0f, 1f, () => game.my_camera == camera && !game.change_camera);
+        }
+
+        /// <summary>
+        /// Waits until the shot is built.
+        /// </summary>
+        public IEnumerable In(string camera, [CallerLineNumber] int line = 0)
+        {
+            return Until(() => game.my_camera == camera && !game.change_camera, 20000, line);
+        }
+
+        /// <summary>
         /// Claims the game with pad one and waits for scene 0 to load.
         /// </summary>
         public IEnumerable Start()
@@ -155,6 +233,7 @@ namespace Scared_IRL.Tests
         {
             game.current_scene = scene;
             game.loading = true;
+            game.looking_at = 0;
             yield return Until(() => !game.loading);
             yield return null;
         }

@@ -1,16 +1,13 @@
-using System;
-
 namespace Scared_IRL
 {
-    public static class Program
+    static class Program
     {
         /// <summary>
         /// The main entry point for the application.
         /// </summary>
-        [STAThread]
-        static void Main()
+        static void Main(string[] args)
         {
-            using (var game = new Game1())
+            using (Game1 game = new Game1())
             {
                 game.Run();
             }

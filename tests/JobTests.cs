@@ -184,17 +184,12 @@ namespace Scared_IRL.Tests
             yield return play.Start();
             yield return play.In("scene0_A");
             yield return play.Look(0);
-            yield return play.Press();
-            yield return play.In("scene0_wait_paper");
-            yield return play.Press();
-            yield return play.In("scene0_A");
+            yield return play.Presses("scene0_wait_paper", "scene0_A");
             Assert.True(game.read_paper);
             yield return play.Look(31);
-            yield return play.Press();
-            yield return play.In("scene0_B");
+            yield return play.Presses("scene0_B");
             yield return play.Look(12);
-            yield return play.Press();
-            yield return play.In("tv_wait");
+            yield return play.Presses("tv_wait");
             yield return play.Press();
             // The chh marks each cut of the TV: the first frames of its runs of 139, 59 and 140.
             var cuts = new List<int>();
@@ -238,10 +233,7 @@ namespace Scared_IRL.Tests
             yield return play.Walk("scene2_dining_pan");
             Assert.Equal(18, game.camera_index);
             yield return play.Look(10);
-            yield return play.Press();
-            yield return play.In("scene2_wait_computer");
-            yield return play.Press();
-            yield return play.In("scene2_dining_pan");
+            yield return play.Presses("scene2_wait_computer", "scene2_dining_pan");
             Assert.True(play.Heard(0));
             Assert.Equal(8, game.camera_index);
             yield return play.Look(21);
@@ -260,15 +252,10 @@ namespace Scared_IRL.Tests
             Assert.Equal(new[] { 140, 153 }, play.frames.Distinct().OrderBy(frame => frame));
             yield return play.Look(13);
             yield return play.Walk("scene2_lookat_box");
-            foreach (string shot in new[] { "scene2_hold_head", "scene2_see_head", "scene2_hallB_pan" })
-            {
-                yield return play.Press();
-                yield return play.In(shot);
-            }
+            yield return play.Presses("scene2_hold_head", "scene2_see_head", "scene2_hallB_pan");
             yield return play.Walk("scene2_familyB_pan");
             yield return play.Look(9);
-            yield return play.Press();
-            yield return play.In("head_scare");
+            yield return play.Presses("head_scare");
             yield return play.Until(() => game.loading);
             Assert.Equal(2, game.current_scene);
         }
@@ -291,11 +278,7 @@ namespace Scared_IRL.Tests
             Assert.Equal(2, game.current_scene);
             yield return play.In("scene3_office_pan");
             yield return play.Look(26, -1f);
-            foreach (string shot in new[] { "scene3_wait_sit", "scene3_end" })
-            {
-                yield return play.Press();
-                yield return play.In(shot);
-            }
+            yield return play.Presses("scene3_wait_sit", "scene3_end");
             yield return play.Press();
             yield return play.Until(() => game.current_scene == 3 && !game.loading);
         }
@@ -362,42 +345,33 @@ namespace Scared_IRL.Tests
             var game = play.game;
             yield return play.Start();
             yield return play.Load(4);
-            yield return play.Press();
-            yield return play.In("scene4_office_pan");
+            yield return play.Presses("scene4_office_pan");
             Assert.Equal(25, game.camera_index);
             // The paper plays 37 to 46, holds 46 and goes down 46 to 37.
             yield return play.Look(17);
             play.frames.Clear();
-            yield return play.Press();
-            yield return play.In("scene4_wait_paper");
+            yield return play.Presses("scene4_wait_paper");
             Assert.Equal(46, game.looking_at);
-            yield return play.Press();
-            yield return play.In("scene4_office_pan");
+            yield return play.Presses("scene4_office_pan");
             Assert.Equal(new[] { 17 }.Concat(Enumerable.Range(37, 10)).Concat(Enumerable.Range(37, 9).Reverse()).Append(17), play.frames);
             // Before the note, the door at 60-62 leads to the wolf, which reloads scene 4.
             yield return play.Look(9);
             yield return play.Walk("scene4_scare");
             yield return play.In("scene4_uphall_pan");
             yield return play.Look(61, -1f);
-            yield return play.Press();
-            yield return play.In("scene4_hall_to_wolf");
+            yield return play.Presses("scene4_hall_to_wolf");
             yield return play.Until(() => game.loading);
             Assert.Equal(4, game.current_scene);
             yield return play.In("scene4_computer");
-            yield return play.Press();
-            yield return play.In("scene4_office_pan");
+            yield return play.Presses("scene4_office_pan");
             yield return play.Look(9, -1f);
             yield return play.Walk("scene4_scare");
             yield return play.In("scene4_uphall_pan");
             yield return play.Look(53, -1f);
-            yield return play.Press();
-            yield return play.In("scene4_wait_note");
-            yield return play.Press();
-            yield return play.In("scene4_uphall_pan");
+            yield return play.Presses("scene4_wait_note", "scene4_uphall_pan");
             Assert.True(game.reveal_door);
             yield return play.Look(60);
-            yield return play.Press();
-            yield return play.In("scene4_right_door");
+            yield return play.Presses("scene4_right_door");
             yield return play.Until(() => game.loading);
             Assert.Equal(5, game.current_scene);
         }
@@ -416,16 +390,9 @@ namespace Scared_IRL.Tests
             yield return play.Load(5);
             yield return play.In("scene5_attic_pan");
             yield return play.Look(1);
-            yield return play.Press();
-            yield return play.In("scene5_phone_wait");
-            yield return play.Press();
-            yield return play.In("scene5_choice_pan");
+            yield return play.Presses("scene5_phone_wait", "scene5_choice_pan");
             yield return play.Look(1);
-            foreach (string shot in new[] { "scene5_phone_A", "scene5_phone_B", "scene5_phone_C", "scene5_phone_D", "scene5_phone_E", "scene5_phone_ending" })
-            {
-                yield return play.Press();
-                yield return play.In(shot);
-            }
+            yield return play.Presses("scene5_phone_A", "scene5_phone_B", "scene5_phone_C", "scene5_phone_D", "scene5_phone_E", "scene5_phone_ending");
             Assert.False(play.Private<bool>("game_over"));
             yield return play.Press();
             Assert.True(play.Private<bool>("game_over"));
@@ -438,11 +405,7 @@ namespace Scared_IRL.Tests
             yield return play.Load(5);
             yield return play.Shot("scene5_choice_pan", "scene5_choice_pan");
             yield return play.Look(11);
-            foreach (string shot in new[] { "scene5_knife_A", "scene5_knife_B", "scene5_dead" })
-            {
-                yield return play.Press();
-                yield return play.In(shot);
-            }
+            yield return play.Presses("scene5_knife_A", "scene5_knife_B", "scene5_dead");
             yield return play.Press();
             Assert.True(play.Private<bool>("game_over"));
         }

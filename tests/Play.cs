@@ -168,21 +168,33 @@ namespace Scared_IRL.Tests
         /// <summary>
         /// A fresh press of A: the game reads a pad's new state on the tick after it is set.
         /// </summary>
-        public IEnumerable Press(VirtualPad.VirtualPad pad = null)
+        public IEnumerable Press()
         {
-            (pad ?? one).SetA(true);
+            one.SetA(true);
             yield return Ticks(2);
-            (pad ?? one).SetA(false);
+            one.SetA(false);
             yield return Ticks(2);
+        }
+
+        /// <summary>
+        /// A fresh press of A for each shot in turn, waiting until that shot is built.
+        /// </summary>
+        public IEnumerable Presses(params string[] shots)
+        {
+            foreach (string shot in shots)
+            {
+                yield return Press();
+                yield return In(shot);
+            }
         }
 
         /// <summary>
         /// Holds the left stick until done, then lets it go.
         /// </summary>
-        public IEnumerable Hold(float x, float y, Func<bool> done, int most = 20000)
+        public IEnumerable Hold(float x, float y, Func<bool> done)
         {
             one.SetStick(x, y);
-            yield return Until(done, most);
+            yield return Until(done);
             one.SetStick(0f, 0f);
             yield return Ticks(2);
         }

@@ -2265,8 +2265,9 @@ namespace Scared_IRL
                         }
                         // Death plays only once the turn toward the hallway reaches frame 40 while
                         // doomed is non-zero. Looking at 40 stops the doomed counter and the
-                        // hallway steps below, so the scare frames take over.
-                        if (looking_at == 40 && doomed > 0)
+                        // hallway steps below, so the scare frames take over. The tick the player
+                        // survives skips both, so the hallway turn can't move scene 4's frame 0.
+                        else if (looking_at == 40 && doomed > 0)
                         {
                             fail_time++;
                             // The first fail tick chooses the jump-scare. For the spider:

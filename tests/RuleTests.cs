@@ -148,6 +148,28 @@ namespace Scared_IRL.Tests
         }
 
         [Fact]
+        public void Surviving_on_a_tick_of_the_turn_back_opens_scene_4_on_its_first_frame()
+        {
+            Play.Run(play => Survival(play));
+        }
+
+        static IEnumerable Survival(Play play)
+        {
+            var game = play.game;
+            yield return MiniGame(play);
+            yield return play.Press();
+            yield return play.Until(() => game.hallway == 78);
+            yield return play.Press();
+            // The next tick steps the turn back to hallway 88, where looking_at goes down.
+            yield return play.Until(() => game.hallway == 87);
+            game.game_timer = 1;
+            yield return null;
+            Assert.True(game.loading);
+            Assert.Equal(0, game.looking_at);
+            yield return play.In("scene4_computer");
+        }
+
+        [Fact]
         public void The_kitchen_swaps_frames_3_to_5_with_their_B_frames_each_half_cycle()
         {
             Play.Run(play => Kitchen(play));

@@ -95,7 +95,9 @@ namespace Scared_IRL
                             {
                                 // The bounds test is always true for any index inside
                                 // camera_shots, so once there are more than two shots both the
-                                // forward and back arrows show at every index.
+                                // forward and back arrows show at every index. Both ways lead on:
+                                // Update walks past the last frame into final_target and back
+                                // past frame 0 to old_camera.
                                 if (camera_index < camera_shots.Count)
                                 {
                                     spriteBatch.Draw(arrows, new Rectangle(395, 250, 49, 18), new Rectangle(31, 0, 49, 18), Color.White);

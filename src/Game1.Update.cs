@@ -469,7 +469,6 @@ namespace Scared_IRL
                 {
                     this.option.Clear();
                     camera_shots.Clear();
-                    option new_option;
                     switch (my_camera)
                     {
                         case "scene0_A":
@@ -487,10 +486,8 @@ namespace Scared_IRL
                             // The option arguments are: the input, the first and last camera_index
                             // where it is offered, the shot to start, and the shot to enter when
                             // that one ends or is walked to the end.
-                            new_option = new option("A", 31, 32, "scene0_get_remote", "scene0_B");
-                            this.option.Add(new_option);
-                            new_option = new option("A", 0, 0, "scene0_A_to_paper", "scene0_wait_paper");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 31, 32, "scene0_get_remote", "scene0_B"));
+                            this.option.Add(new option("A", 0, 0, "scene0_A_to_paper", "scene0_wait_paper"));
                             break;
                         case "scene0_A_to_paper":
                             can_move = false;
@@ -510,8 +507,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(58);
-                            new_option = new option("A", 0, 0, "paper_to_scene0_A", "scene0_A");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 0, "paper_to_scene0_A", "scene0_A"));
                             break;
                         case "paper_to_scene0_A":
                             read_paper = true;
@@ -549,8 +545,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(58);
-                            new_option = new option("A", 0, 0, "paper_to_scene0_B", "scene0_B");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 0, "paper_to_scene0_B", "scene0_B"));
                             break;
                         case "paper_to_scene0_B":
                             read_paper = true;
@@ -597,10 +592,8 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            new_option = new option("A", 0, 0, "scene0_B_to_paper", "scene0B_wait_paper");
-                            this.option.Add(new_option);
-                            new_option = new option("A", 11, 13, "scene0_B_use_tv", "tv_wait");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 0, "scene0_B_to_paper", "scene0B_wait_paper"));
+                            this.option.Add(new option("A", 11, 13, "scene0_B_use_tv", "tv_wait"));
                             break;
                         case "scene0_B_use_tv":
                             can_move = false;
@@ -615,8 +608,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(62);
-                            new_option = new option("A", 0, 0, "scene0_B_watch_tv", "scene0_C");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 0, "scene0_B_watch_tv", "scene0_C"));
                             break;
                         case "scene0_B_watch_tv":
                             can_move = false;
@@ -661,8 +653,7 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            new_option = new option("A", 0, 0, "scene0_C_to_paper", "scene0C_wait_paper");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 0, "scene0_C_to_paper", "scene0C_wait_paper"));
                             break;
                         case "scene0_C_to_paper":
                             can_move = false;
@@ -682,8 +673,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(58);
-                            new_option = new option("A", 0, 0, "paper_to_scene0_C", "scene0_C");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 0, "paper_to_scene0_C", "scene0_C"));
                             break;
                         case "paper_to_scene0_C":
                             read_paper = true;
@@ -797,10 +787,8 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            new_option = new option("Forward", 0, 5, "scene2_family_to_dining", "scene2_dining_pan");
-                            this.option.Add(new_option);
-                            new_option = new option("Forward", 24, 26, "scene2_family_to_hall", "scene2_hall_pan");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("Forward", 0, 5, "scene2_family_to_dining", "scene2_dining_pan"));
+                            this.option.Add(new option("Forward", 24, 26, "scene2_family_to_hall", "scene2_hall_pan"));
                             break;
                         case "scene2_family_to_dining":
                             left_right = false;
@@ -848,12 +836,9 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            new_option = new option("Forward", 0, 1, "scene2_dining_to_family", "scene2_family_pan");
-                            this.option.Add(new_option);
-                            new_option = new option("A", 6, 10, "scene2_to_computer", "scene2_wait_computer");
-                            this.option.Add(new_option);
-                            new_option = new option("Forward", 21, 22, "scene2_dining_to_kitchen", "scene2_kitchen_pan");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("Forward", 0, 1, "scene2_dining_to_family", "scene2_family_pan"));
+                            this.option.Add(new option("A", 6, 10, "scene2_to_computer", "scene2_wait_computer"));
+                            this.option.Add(new option("Forward", 21, 22, "scene2_dining_to_kitchen", "scene2_kitchen_pan"));
                             break;
                         case "scene2_dining_to_family":
                             left_right = false;
@@ -879,8 +864,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(88);
-                            new_option = new option("A", 0, 1, "scene2_computer_to_dining", "scene2_dining_pan");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene2_computer_to_dining", "scene2_dining_pan"));
                             break;
                         case "scene2_computer_to_dining":
                             can_move = false;
@@ -926,10 +910,8 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            new_option = new option("Forward", 0, 3, "scene2_hall_to_family", "scene2_family_pan");
-                            this.option.Add(new_option);
-                            new_option = new option("Forward", 7, 10, "scene2_hall_to_kitchen", "scene2_kitchen_pan");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("Forward", 0, 3, "scene2_hall_to_family", "scene2_family_pan"));
+                            this.option.Add(new option("Forward", 7, 10, "scene2_hall_to_kitchen", "scene2_kitchen_pan"));
                             break;
                         case "scene2_hall_to_family":
                             left_right = false;
@@ -957,8 +939,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(203);
-                            new_option = new option("A", 0, 1, "scene2_grab_head", "scene2_hold_head");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene2_grab_head", "scene2_hold_head"));
                             break;
                         case "scene2_grab_head":
                             left_right = false;
@@ -976,8 +957,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(212);
-                            new_option = new option("A", 0, 1, "scene2_pickup_head", "scene2_see_head");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene2_pickup_head", "scene2_see_head"));
                             break;
                         case "scene2_pickup_head":
                             left_right = false;
@@ -995,8 +975,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(228);
-                            new_option = new option("A", 0, 1, "scene2_back_to_hall", "scene2_hallB_pan");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene2_back_to_hall", "scene2_hallB_pan"));
                             break;
                         case "scene2_back_to_hall":
                             left_right = false;
@@ -1017,8 +996,7 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            new_option = new option("Forward", 0, 3, "scene2_hallB_to_familyB", "scene2_familyB_pan");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("Forward", 0, 3, "scene2_hallB_to_familyB", "scene2_familyB_pan"));
                             break;
                         case "scene2_hallB_to_familyB":
                             left_right = false;
@@ -1039,8 +1017,7 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            new_option = new option("A", 9, 13, "return_head", "head_scare");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 9, 13, "return_head", "head_scare"));
                             break;
                         case "return_head":
                             left_right = false;
@@ -1094,8 +1071,7 @@ namespace Scared_IRL
                             {
                                 camera_index = 0;
                             }
-                            new_option = new option("Forward", 0, 1, "scene2_kitchen_to_dining", "scene2_dining_pan");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("Forward", 0, 1, "scene2_kitchen_to_dining", "scene2_dining_pan"));
                             // Before the article is read, the kitchen's far end leads to the hall.
                             // After it, frames 175-177 replace the last three pan frames and the
                             // same spot leads to the box.
@@ -1105,8 +1081,7 @@ namespace Scared_IRL
                                 {
                                     camera_shots.Add(i);
                                 }
-                                new_option = new option("Forward", 13, 14, "scene2_kitchen_to_hall", "scene2_hall_pan");
-                                this.option.Add(new_option);
+                                this.option.Add(new option("Forward", 13, 14, "scene2_kitchen_to_hall", "scene2_hall_pan"));
                             }
                             else
                             {
@@ -1118,8 +1093,7 @@ namespace Scared_IRL
                                 {
                                     camera_shots.Add(i);
                                 }
-                                new_option = new option("Forward", 13, 14, "scene2_kitchen_to_box", "scene2_lookat_box");
-                                this.option.Add(new_option);
+                                this.option.Add(new option("Forward", 13, 14, "scene2_kitchen_to_box", "scene2_lookat_box"));
                             }
                             break;
                         case "scene2_hall_to_kitchen":
@@ -1203,14 +1177,10 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            new_option = new option("Forward", 7, 9, "scene3_office_to_scare", "scene3_scare");
-                            this.option.Add(new_option);
-                            new_option = new option("A", 16, 19, "scene3_read_paper", "scene3_wait_paper");
-                            this.option.Add(new_option);
-                            new_option = new option("A", 31, 34, "scene3_read_board", "scene3_wait_board");
-                            this.option.Add(new_option);
-                            new_option = new option("A", 24, 26, "scene3_sit", "scene3_wait_sit");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("Forward", 7, 9, "scene3_office_to_scare", "scene3_scare"));
+                            this.option.Add(new option("A", 16, 19, "scene3_read_paper", "scene3_wait_paper"));
+                            this.option.Add(new option("A", 31, 34, "scene3_read_board", "scene3_wait_board"));
+                            this.option.Add(new option("A", 24, 26, "scene3_sit", "scene3_wait_sit"));
                             break;
                         case "scene3_office_to_scare":
                             left_right = false;
@@ -1249,8 +1219,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(68);
-                            new_option = new option("A", 0, 1, "scene3_paper_to_office", "scene3_office_pan");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene3_paper_to_office", "scene3_office_pan"));
                             break;
                         case "scene3_paper_to_office":
                             // play_reverse makes the wakeup sound play only the first time the
@@ -1285,8 +1254,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(74);
-                            new_option = new option("A", 0, 1, "scene3_board_to_office", "scene3_office_pan");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene3_board_to_office", "scene3_office_pan"));
                             break;
                         case "scene3_board_to_office":
                             left_right = false;
@@ -1314,8 +1282,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(85);
-                            new_option = new option("A", 0, 1, "scene3_open_laptop", "scene3_end");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene3_open_laptop", "scene3_end"));
                             break;
                         case "scene3_open_laptop":
                             left_right = false;
@@ -1335,8 +1302,7 @@ namespace Scared_IRL
                             camera_shots.Add(92);
                             // Both fields point to game_end, which scene 2 watches for in order to
                             // load the mini-game.
-                            new_option = new option("A", 0, 1, "game_end", "game_end");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "game_end", "game_end"));
                             break;
                         case "game_end":
                             left_right = false;
@@ -1352,8 +1318,7 @@ namespace Scared_IRL
                             camera_index = 0;
                             camera_shots.Add(70);
                             speed = 0.75f;
-                            new_option = new option("A", 0, 1, "scene4_to_office_pan", "scene4_office_pan");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene4_to_office_pan", "scene4_office_pan"));
                             break;
                         case "scene4_to_office_pan":
                             left_right = false;
@@ -1389,12 +1354,9 @@ namespace Scared_IRL
                             {
                                 camera_index = 8;
                             }
-                            new_option = new option("Forward", 7, 9, "scene4_office_to_scare", "scene4_scare");
-                            this.option.Add(new_option);
-                            new_option = new option("A", 16, 19, "scene4_read_paper", "scene4_wait_paper");
-                            this.option.Add(new_option);
-                            new_option = new option("A", 31, 34, "scene4_read_board", "scene4_wait_board");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("Forward", 7, 9, "scene4_office_to_scare", "scene4_scare"));
+                            this.option.Add(new option("A", 16, 19, "scene4_read_paper", "scene4_wait_paper"));
+                            this.option.Add(new option("A", 31, 34, "scene4_read_board", "scene4_wait_board"));
                             break;
                         case "scene4_read_paper":
                             left_right = false;
@@ -1412,8 +1374,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(46);
-                            new_option = new option("A", 0, 1, "scene4_paper_to_office", "scene4_office_pan");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene4_paper_to_office", "scene4_office_pan"));
                             break;
                         case "scene4_paper_to_office":
                             if (play_reverse == false)
@@ -1446,8 +1407,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(52);
-                            new_option = new option("A", 0, 1, "scene4_board_to_office", "scene4_office_pan");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene4_board_to_office", "scene4_office_pan"));
                             break;
                         case "scene4_board_to_office":
                             left_right = false;
@@ -1498,31 +1458,23 @@ namespace Scared_IRL
                             {
                                 camera_index = 54;
                             }
-                            new_option = new option("A", 51, 55, "scene4_read_note", "scene4_wait_note");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 51, 55, "scene4_read_note", "scene4_wait_note"));
                             // After the note has been read, the door at 60-62 leads to the
                             // right_door ending. Every other door, and this one before the note,
                             // leads to the wolf.
                             if (reveal_door == false)
                             {
-                                new_option = new option("A", 60, 62, "scene4_open_door", "scene4_hall_to_wolf");
-                                this.option.Add(new_option);
+                                this.option.Add(new option("A", 60, 62, "scene4_open_door", "scene4_hall_to_wolf"));
                             }
                             else
                             {
-                                new_option = new option("A", 60, 62, "scene4_right_door", "scene4_right_door");
-                                this.option.Add(new_option);
+                                this.option.Add(new option("A", 60, 62, "scene4_right_door", "scene4_right_door"));
                             }
-                            new_option = new option("A", 2, 5, "scene4_open_door", "scene4_hall_to_wolf");
-                            this.option.Add(new_option);
-                            new_option = new option("A", 10, 12, "scene4_open_door", "scene4_hall_to_wolf");
-                            this.option.Add(new_option);
-                            new_option = new option("A", 18, 21, "scene4_open_door", "scene4_hall_to_wolf");
-                            this.option.Add(new_option);
-                            new_option = new option("A", 28, 31, "scene4_open_door", "scene4_hall_to_wolf");
-                            this.option.Add(new_option);
-                            new_option = new option("A", 37, 42, "scene4_open_door", "scene4_hall_to_wolf");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 2, 5, "scene4_open_door", "scene4_hall_to_wolf"));
+                            this.option.Add(new option("A", 10, 12, "scene4_open_door", "scene4_hall_to_wolf"));
+                            this.option.Add(new option("A", 18, 21, "scene4_open_door", "scene4_hall_to_wolf"));
+                            this.option.Add(new option("A", 28, 31, "scene4_open_door", "scene4_hall_to_wolf"));
+                            this.option.Add(new option("A", 37, 42, "scene4_open_door", "scene4_hall_to_wolf"));
                             break;
                         case "scene4_open_door":
                             can_move = false;
@@ -1560,8 +1512,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(119);
-                            new_option = new option("A", 0, 1, "scene4_note_to_hall", "scene4_uphall_pan");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene4_note_to_hall", "scene4_uphall_pan"));
                             break;
                         case "scene4_note_to_hall":
                             if (play_reverse == false)
@@ -1627,8 +1578,7 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            new_option = new option("A", 0, 1, "scene5_to_phone", "scene5_phone_wait");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene5_to_phone", "scene5_phone_wait"));
                             break;
                         case "scene5_to_phone":
                             can_move = false;
@@ -1653,8 +1603,7 @@ namespace Scared_IRL
                             left_right = true;
                             camera_index = 0;
                             camera_shots.Add(126);
-                            new_option = new option("A", 0, 1, "scene5_to_choice", "scene5_choice_pan");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene5_to_choice", "scene5_choice_pan"));
                             break;
                         case "scene5_to_choice":
                             can_move = false;
@@ -1679,10 +1628,8 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            new_option = new option("A", 11, 12, "scene5_knife_to_A", "scene5_knife_A");
-                            this.option.Add(new_option);
-                            new_option = new option("A", 0, 1, "scene5_phone_start_to_A", "scene5_phone_A");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 11, 12, "scene5_knife_to_A", "scene5_knife_A"));
+                            this.option.Add(new option("A", 0, 1, "scene5_phone_start_to_A", "scene5_phone_A"));
                             break;
                         case "scene5_phone_start_to_A":
                             can_move = false;
@@ -1703,8 +1650,7 @@ namespace Scared_IRL
                             left_right = true;
                             camera_index = 0;
                             camera_shots.Add(50);
-                            new_option = new option("A", 0, 1, "scene5_phone_A_B", "scene5_phone_B");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene5_phone_A_B", "scene5_phone_B"));
                             break;
                         case "scene5_phone_A_B":
                             can_move = false;
@@ -1722,8 +1668,7 @@ namespace Scared_IRL
                             left_right = true;
                             camera_index = 0;
                             camera_shots.Add(51);
-                            new_option = new option("A", 0, 1, "scene5_phone_B_C", "scene5_phone_C");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene5_phone_B_C", "scene5_phone_C"));
                             break;
                         case "scene5_phone_B_C":
                             can_move = false;
@@ -1741,8 +1686,7 @@ namespace Scared_IRL
                             left_right = true;
                             camera_index = 0;
                             camera_shots.Add(52);
-                            new_option = new option("A", 0, 1, "scene5_phone_C_D", "scene5_phone_D");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene5_phone_C_D", "scene5_phone_D"));
                             break;
                         case "scene5_phone_C_D":
                             can_move = false;
@@ -1760,8 +1704,7 @@ namespace Scared_IRL
                             left_right = true;
                             camera_index = 0;
                             camera_shots.Add(53);
-                            new_option = new option("A", 0, 1, "scene5_phone_D_E", "scene5_phone_E");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene5_phone_D_E", "scene5_phone_E"));
                             break;
                         case "scene5_phone_D_E":
                             can_move = false;
@@ -1779,8 +1722,7 @@ namespace Scared_IRL
                             left_right = true;
                             camera_index = 0;
                             camera_shots.Add(54);
-                            new_option = new option("A", 0, 1, "scene5_phone_end", "scene5_phone_ending");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene5_phone_end", "scene5_phone_ending"));
                             break;
                         case "scene5_phone_end":
                             GamePad.SetVibration(thePlayer, 0f, 0f);
@@ -1806,8 +1748,7 @@ namespace Scared_IRL
                             camera_shots.Add(126);
                             // This option loops back to the ending. Pressing A here ends the game
                             // through the game_over check.
-                            new_option = new option("A", 0, 1, "scene5_phone_end", "scene5_phone_ending");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene5_phone_end", "scene5_phone_ending"));
                             break;
                         case "scene5_knife_to_A":
                             can_move = false;
@@ -1825,8 +1766,7 @@ namespace Scared_IRL
                             left_right = true;
                             camera_index = 0;
                             camera_shots.Add(86);
-                            new_option = new option("A", 0, 1, "scene5_A_to_B", "scene5_knife_B");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene5_A_to_B", "scene5_knife_B"));
                             break;
                         case "scene5_A_to_B":
                             sounds[1].Play();
@@ -1845,8 +1785,7 @@ namespace Scared_IRL
                             left_right = true;
                             camera_index = 0;
                             camera_shots.Add(94);
-                            new_option = new option("A", 0, 1, "scene5_B_to_dead", "scene5_dead");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene5_B_to_dead", "scene5_dead"));
                             break;
                         case "scene5_B_to_dead":
                             sounds[1].Play();
@@ -1867,8 +1806,7 @@ namespace Scared_IRL
                             camera_shots.Add(116);
                             // The death shot replays itself on A in the same way and also ends the
                             // game.
-                            new_option = new option("A", 0, 1, "scene5_B_to_dead", "scene5_dead");
-                            this.option.Add(new_option);
+                            this.option.Add(new option("A", 0, 1, "scene5_B_to_dead", "scene5_dead"));
                             break;
                     }
                     change_camera = false;

@@ -121,7 +121,7 @@ namespace Scared_IRL
                 // An option's prompt shows only while camera_index lies within its inclusive range
                 // from left_side to right_side; overlapping ranges draw their prompts on top of
                 // each other.
-                foreach(option o in this.option)
+                foreach(option o in this.options)
                 {
                     if(camera_index >= o.left_side && camera_index <= o.right_side)
                     {

@@ -67,7 +67,7 @@ namespace Scared_IRL
                     // all_level_textures counts from the start of the current scene's load.
                     sounds.Clear();
                     camera_shots.Clear();
-                    this.option.Clear();
+                    this.options.Clear();
                     all_level_textures.Clear();
 
                     // All camera_shots values in scene 0 are positions in this load order.
@@ -467,7 +467,7 @@ namespace Scared_IRL
                 // cleared first, so each case supplies all of its frames and options.
                 if (change_camera == true)
                 {
-                    this.option.Clear();
+                    this.options.Clear();
                     camera_shots.Clear();
                     switch (my_camera)
                     {
@@ -486,8 +486,8 @@ namespace Scared_IRL
                             // The option arguments are: the input, the first and last camera_index
                             // where it is offered, the shot to start, and the shot to enter when
                             // that one ends or is walked to the end.
-                            this.option.Add(new option("A", 31, 32, "scene0_get_remote", "scene0_B"));
-                            this.option.Add(new option("A", 0, 0, "scene0_A_to_paper", "scene0_wait_paper"));
+                            this.options.Add(new option("A", 31, 32, "scene0_get_remote", "scene0_B"));
+                            this.options.Add(new option("A", 0, 0, "scene0_A_to_paper", "scene0_wait_paper"));
                             break;
                         case "scene0_A_to_paper":
                             can_move = false;
@@ -507,7 +507,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(58);
-                            this.option.Add(new option("A", 0, 0, "paper_to_scene0_A", "scene0_A"));
+                            this.options.Add(new option("A", 0, 0, "paper_to_scene0_A", "scene0_A"));
                             break;
                         case "paper_to_scene0_A":
                             read_paper = true;
@@ -545,7 +545,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(58);
-                            this.option.Add(new option("A", 0, 0, "paper_to_scene0_B", "scene0_B"));
+                            this.options.Add(new option("A", 0, 0, "paper_to_scene0_B", "scene0_B"));
                             break;
                         case "paper_to_scene0_B":
                             read_paper = true;
@@ -592,8 +592,8 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            this.option.Add(new option("A", 0, 0, "scene0_B_to_paper", "scene0B_wait_paper"));
-                            this.option.Add(new option("A", 11, 13, "scene0_B_use_tv", "tv_wait"));
+                            this.options.Add(new option("A", 0, 0, "scene0_B_to_paper", "scene0B_wait_paper"));
+                            this.options.Add(new option("A", 11, 13, "scene0_B_use_tv", "tv_wait"));
                             break;
                         case "scene0_B_use_tv":
                             can_move = false;
@@ -608,7 +608,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(62);
-                            this.option.Add(new option("A", 0, 0, "scene0_B_watch_tv", "scene0_C"));
+                            this.options.Add(new option("A", 0, 0, "scene0_B_watch_tv", "scene0_C"));
                             break;
                         case "scene0_B_watch_tv":
                             can_move = false;
@@ -653,7 +653,7 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            this.option.Add(new option("A", 0, 0, "scene0_C_to_paper", "scene0C_wait_paper"));
+                            this.options.Add(new option("A", 0, 0, "scene0_C_to_paper", "scene0C_wait_paper"));
                             break;
                         case "scene0_C_to_paper":
                             can_move = false;
@@ -673,7 +673,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(58);
-                            this.option.Add(new option("A", 0, 0, "paper_to_scene0_C", "scene0_C"));
+                            this.options.Add(new option("A", 0, 0, "paper_to_scene0_C", "scene0_C"));
                             break;
                         case "paper_to_scene0_C":
                             read_paper = true;
@@ -787,8 +787,8 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            this.option.Add(new option("Forward", 0, 5, "scene2_family_to_dining", "scene2_dining_pan"));
-                            this.option.Add(new option("Forward", 24, 26, "scene2_family_to_hall", "scene2_hall_pan"));
+                            this.options.Add(new option("Forward", 0, 5, "scene2_family_to_dining", "scene2_dining_pan"));
+                            this.options.Add(new option("Forward", 24, 26, "scene2_family_to_hall", "scene2_hall_pan"));
                             break;
                         case "scene2_family_to_dining":
                             left_right = false;
@@ -836,9 +836,9 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            this.option.Add(new option("Forward", 0, 1, "scene2_dining_to_family", "scene2_family_pan"));
-                            this.option.Add(new option("A", 6, 10, "scene2_to_computer", "scene2_wait_computer"));
-                            this.option.Add(new option("Forward", 21, 22, "scene2_dining_to_kitchen", "scene2_kitchen_pan"));
+                            this.options.Add(new option("Forward", 0, 1, "scene2_dining_to_family", "scene2_family_pan"));
+                            this.options.Add(new option("A", 6, 10, "scene2_to_computer", "scene2_wait_computer"));
+                            this.options.Add(new option("Forward", 21, 22, "scene2_dining_to_kitchen", "scene2_kitchen_pan"));
                             break;
                         case "scene2_dining_to_family":
                             left_right = false;
@@ -864,7 +864,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(88);
-                            this.option.Add(new option("A", 0, 1, "scene2_computer_to_dining", "scene2_dining_pan"));
+                            this.options.Add(new option("A", 0, 1, "scene2_computer_to_dining", "scene2_dining_pan"));
                             break;
                         case "scene2_computer_to_dining":
                             can_move = false;
@@ -910,8 +910,8 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            this.option.Add(new option("Forward", 0, 3, "scene2_hall_to_family", "scene2_family_pan"));
-                            this.option.Add(new option("Forward", 7, 10, "scene2_hall_to_kitchen", "scene2_kitchen_pan"));
+                            this.options.Add(new option("Forward", 0, 3, "scene2_hall_to_family", "scene2_family_pan"));
+                            this.options.Add(new option("Forward", 7, 10, "scene2_hall_to_kitchen", "scene2_kitchen_pan"));
                             break;
                         case "scene2_hall_to_family":
                             left_right = false;
@@ -939,7 +939,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(203);
-                            this.option.Add(new option("A", 0, 1, "scene2_grab_head", "scene2_hold_head"));
+                            this.options.Add(new option("A", 0, 1, "scene2_grab_head", "scene2_hold_head"));
                             break;
                         case "scene2_grab_head":
                             left_right = false;
@@ -957,7 +957,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(212);
-                            this.option.Add(new option("A", 0, 1, "scene2_pickup_head", "scene2_see_head"));
+                            this.options.Add(new option("A", 0, 1, "scene2_pickup_head", "scene2_see_head"));
                             break;
                         case "scene2_pickup_head":
                             left_right = false;
@@ -975,7 +975,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(228);
-                            this.option.Add(new option("A", 0, 1, "scene2_back_to_hall", "scene2_hallB_pan"));
+                            this.options.Add(new option("A", 0, 1, "scene2_back_to_hall", "scene2_hallB_pan"));
                             break;
                         case "scene2_back_to_hall":
                             left_right = false;
@@ -996,7 +996,7 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            this.option.Add(new option("Forward", 0, 3, "scene2_hallB_to_familyB", "scene2_familyB_pan"));
+                            this.options.Add(new option("Forward", 0, 3, "scene2_hallB_to_familyB", "scene2_familyB_pan"));
                             break;
                         case "scene2_hallB_to_familyB":
                             left_right = false;
@@ -1017,7 +1017,7 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            this.option.Add(new option("A", 9, 13, "return_head", "head_scare"));
+                            this.options.Add(new option("A", 9, 13, "return_head", "head_scare"));
                             break;
                         case "return_head":
                             left_right = false;
@@ -1071,7 +1071,7 @@ namespace Scared_IRL
                             {
                                 camera_index = 0;
                             }
-                            this.option.Add(new option("Forward", 0, 1, "scene2_kitchen_to_dining", "scene2_dining_pan"));
+                            this.options.Add(new option("Forward", 0, 1, "scene2_kitchen_to_dining", "scene2_dining_pan"));
                             // Before the article is read, the kitchen's far end leads to the hall.
                             // After it, frames 175-177 replace the last three pan frames and the
                             // same spot leads to the box.
@@ -1081,7 +1081,7 @@ namespace Scared_IRL
                                 {
                                     camera_shots.Add(i);
                                 }
-                                this.option.Add(new option("Forward", 13, 14, "scene2_kitchen_to_hall", "scene2_hall_pan"));
+                                this.options.Add(new option("Forward", 13, 14, "scene2_kitchen_to_hall", "scene2_hall_pan"));
                             }
                             else
                             {
@@ -1093,7 +1093,7 @@ namespace Scared_IRL
                                 {
                                     camera_shots.Add(i);
                                 }
-                                this.option.Add(new option("Forward", 13, 14, "scene2_kitchen_to_box", "scene2_lookat_box"));
+                                this.options.Add(new option("Forward", 13, 14, "scene2_kitchen_to_box", "scene2_lookat_box"));
                             }
                             break;
                         case "scene2_hall_to_kitchen":
@@ -1177,10 +1177,10 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            this.option.Add(new option("Forward", 7, 9, "scene3_office_to_scare", "scene3_scare"));
-                            this.option.Add(new option("A", 16, 19, "scene3_read_paper", "scene3_wait_paper"));
-                            this.option.Add(new option("A", 31, 34, "scene3_read_board", "scene3_wait_board"));
-                            this.option.Add(new option("A", 24, 26, "scene3_sit", "scene3_wait_sit"));
+                            this.options.Add(new option("Forward", 7, 9, "scene3_office_to_scare", "scene3_scare"));
+                            this.options.Add(new option("A", 16, 19, "scene3_read_paper", "scene3_wait_paper"));
+                            this.options.Add(new option("A", 31, 34, "scene3_read_board", "scene3_wait_board"));
+                            this.options.Add(new option("A", 24, 26, "scene3_sit", "scene3_wait_sit"));
                             break;
                         case "scene3_office_to_scare":
                             left_right = false;
@@ -1219,7 +1219,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(68);
-                            this.option.Add(new option("A", 0, 1, "scene3_paper_to_office", "scene3_office_pan"));
+                            this.options.Add(new option("A", 0, 1, "scene3_paper_to_office", "scene3_office_pan"));
                             break;
                         case "scene3_paper_to_office":
                             // play_reverse makes the wakeup sound play only the first time the
@@ -1254,7 +1254,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(74);
-                            this.option.Add(new option("A", 0, 1, "scene3_board_to_office", "scene3_office_pan"));
+                            this.options.Add(new option("A", 0, 1, "scene3_board_to_office", "scene3_office_pan"));
                             break;
                         case "scene3_board_to_office":
                             left_right = false;
@@ -1282,7 +1282,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(85);
-                            this.option.Add(new option("A", 0, 1, "scene3_open_laptop", "scene3_end"));
+                            this.options.Add(new option("A", 0, 1, "scene3_open_laptop", "scene3_end"));
                             break;
                         case "scene3_open_laptop":
                             left_right = false;
@@ -1302,7 +1302,7 @@ namespace Scared_IRL
                             camera_shots.Add(92);
                             // Both fields point to game_end, which scene 2 watches for in order to
                             // load the mini-game.
-                            this.option.Add(new option("A", 0, 1, "game_end", "game_end"));
+                            this.options.Add(new option("A", 0, 1, "game_end", "game_end"));
                             break;
                         case "game_end":
                             left_right = false;
@@ -1318,7 +1318,7 @@ namespace Scared_IRL
                             camera_index = 0;
                             camera_shots.Add(70);
                             speed = 0.75f;
-                            this.option.Add(new option("A", 0, 1, "scene4_to_office_pan", "scene4_office_pan"));
+                            this.options.Add(new option("A", 0, 1, "scene4_to_office_pan", "scene4_office_pan"));
                             break;
                         case "scene4_to_office_pan":
                             left_right = false;
@@ -1354,9 +1354,9 @@ namespace Scared_IRL
                             {
                                 camera_index = 8;
                             }
-                            this.option.Add(new option("Forward", 7, 9, "scene4_office_to_scare", "scene4_scare"));
-                            this.option.Add(new option("A", 16, 19, "scene4_read_paper", "scene4_wait_paper"));
-                            this.option.Add(new option("A", 31, 34, "scene4_read_board", "scene4_wait_board"));
+                            this.options.Add(new option("Forward", 7, 9, "scene4_office_to_scare", "scene4_scare"));
+                            this.options.Add(new option("A", 16, 19, "scene4_read_paper", "scene4_wait_paper"));
+                            this.options.Add(new option("A", 31, 34, "scene4_read_board", "scene4_wait_board"));
                             break;
                         case "scene4_read_paper":
                             left_right = false;
@@ -1374,7 +1374,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(46);
-                            this.option.Add(new option("A", 0, 1, "scene4_paper_to_office", "scene4_office_pan"));
+                            this.options.Add(new option("A", 0, 1, "scene4_paper_to_office", "scene4_office_pan"));
                             break;
                         case "scene4_paper_to_office":
                             if (play_reverse == false)
@@ -1407,7 +1407,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(52);
-                            this.option.Add(new option("A", 0, 1, "scene4_board_to_office", "scene4_office_pan"));
+                            this.options.Add(new option("A", 0, 1, "scene4_board_to_office", "scene4_office_pan"));
                             break;
                         case "scene4_board_to_office":
                             left_right = false;
@@ -1458,23 +1458,23 @@ namespace Scared_IRL
                             {
                                 camera_index = 54;
                             }
-                            this.option.Add(new option("A", 51, 55, "scene4_read_note", "scene4_wait_note"));
+                            this.options.Add(new option("A", 51, 55, "scene4_read_note", "scene4_wait_note"));
                             // After the note has been read, the door at 60-62 leads to the
                             // right_door ending. Every other door, and this one before the note,
                             // leads to the wolf.
                             if (reveal_door == false)
                             {
-                                this.option.Add(new option("A", 60, 62, "scene4_open_door", "scene4_hall_to_wolf"));
+                                this.options.Add(new option("A", 60, 62, "scene4_open_door", "scene4_hall_to_wolf"));
                             }
                             else
                             {
-                                this.option.Add(new option("A", 60, 62, "scene4_right_door", "scene4_right_door"));
+                                this.options.Add(new option("A", 60, 62, "scene4_right_door", "scene4_right_door"));
                             }
-                            this.option.Add(new option("A", 2, 5, "scene4_open_door", "scene4_hall_to_wolf"));
-                            this.option.Add(new option("A", 10, 12, "scene4_open_door", "scene4_hall_to_wolf"));
-                            this.option.Add(new option("A", 18, 21, "scene4_open_door", "scene4_hall_to_wolf"));
-                            this.option.Add(new option("A", 28, 31, "scene4_open_door", "scene4_hall_to_wolf"));
-                            this.option.Add(new option("A", 37, 42, "scene4_open_door", "scene4_hall_to_wolf"));
+                            this.options.Add(new option("A", 2, 5, "scene4_open_door", "scene4_hall_to_wolf"));
+                            this.options.Add(new option("A", 10, 12, "scene4_open_door", "scene4_hall_to_wolf"));
+                            this.options.Add(new option("A", 18, 21, "scene4_open_door", "scene4_hall_to_wolf"));
+                            this.options.Add(new option("A", 28, 31, "scene4_open_door", "scene4_hall_to_wolf"));
+                            this.options.Add(new option("A", 37, 42, "scene4_open_door", "scene4_hall_to_wolf"));
                             break;
                         case "scene4_open_door":
                             can_move = false;
@@ -1512,7 +1512,7 @@ namespace Scared_IRL
                             circle = false;
                             camera_index = 0;
                             camera_shots.Add(119);
-                            this.option.Add(new option("A", 0, 1, "scene4_note_to_hall", "scene4_uphall_pan"));
+                            this.options.Add(new option("A", 0, 1, "scene4_note_to_hall", "scene4_uphall_pan"));
                             break;
                         case "scene4_note_to_hall":
                             if (play_reverse == false)
@@ -1578,7 +1578,7 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            this.option.Add(new option("A", 0, 1, "scene5_to_phone", "scene5_phone_wait"));
+                            this.options.Add(new option("A", 0, 1, "scene5_to_phone", "scene5_phone_wait"));
                             break;
                         case "scene5_to_phone":
                             can_move = false;
@@ -1603,7 +1603,7 @@ namespace Scared_IRL
                             left_right = true;
                             camera_index = 0;
                             camera_shots.Add(126);
-                            this.option.Add(new option("A", 0, 1, "scene5_to_choice", "scene5_choice_pan"));
+                            this.options.Add(new option("A", 0, 1, "scene5_to_choice", "scene5_choice_pan"));
                             break;
                         case "scene5_to_choice":
                             can_move = false;
@@ -1628,8 +1628,8 @@ namespace Scared_IRL
                             {
                                 camera_shots.Add(i);
                             }
-                            this.option.Add(new option("A", 11, 12, "scene5_knife_to_A", "scene5_knife_A"));
-                            this.option.Add(new option("A", 0, 1, "scene5_phone_start_to_A", "scene5_phone_A"));
+                            this.options.Add(new option("A", 11, 12, "scene5_knife_to_A", "scene5_knife_A"));
+                            this.options.Add(new option("A", 0, 1, "scene5_phone_start_to_A", "scene5_phone_A"));
                             break;
                         case "scene5_phone_start_to_A":
                             can_move = false;
@@ -1650,7 +1650,7 @@ namespace Scared_IRL
                             left_right = true;
                             camera_index = 0;
                             camera_shots.Add(50);
-                            this.option.Add(new option("A", 0, 1, "scene5_phone_A_B", "scene5_phone_B"));
+                            this.options.Add(new option("A", 0, 1, "scene5_phone_A_B", "scene5_phone_B"));
                             break;
                         case "scene5_phone_A_B":
                             can_move = false;
@@ -1668,7 +1668,7 @@ namespace Scared_IRL
                             left_right = true;
                             camera_index = 0;
                             camera_shots.Add(51);
-                            this.option.Add(new option("A", 0, 1, "scene5_phone_B_C", "scene5_phone_C"));
+                            this.options.Add(new option("A", 0, 1, "scene5_phone_B_C", "scene5_phone_C"));
                             break;
                         case "scene5_phone_B_C":
                             can_move = false;
@@ -1686,7 +1686,7 @@ namespace Scared_IRL
                             left_right = true;
                             camera_index = 0;
                             camera_shots.Add(52);
-                            this.option.Add(new option("A", 0, 1, "scene5_phone_C_D", "scene5_phone_D"));
+                            this.options.Add(new option("A", 0, 1, "scene5_phone_C_D", "scene5_phone_D"));
                             break;
                         case "scene5_phone_C_D":
                             can_move = false;
@@ -1704,7 +1704,7 @@ namespace Scared_IRL
                             left_right = true;
                             camera_index = 0;
                             camera_shots.Add(53);
-                            this.option.Add(new option("A", 0, 1, "scene5_phone_D_E", "scene5_phone_E"));
+                            this.options.Add(new option("A", 0, 1, "scene5_phone_D_E", "scene5_phone_E"));
                             break;
                         case "scene5_phone_D_E":
                             can_move = false;
@@ -1722,7 +1722,7 @@ namespace Scared_IRL
                             left_right = true;
                             camera_index = 0;
                             camera_shots.Add(54);
-                            this.option.Add(new option("A", 0, 1, "scene5_phone_end", "scene5_phone_ending"));
+                            this.options.Add(new option("A", 0, 1, "scene5_phone_end", "scene5_phone_ending"));
                             break;
                         case "scene5_phone_end":
                             GamePad.SetVibration(thePlayer, 0f, 0f);
@@ -1748,7 +1748,7 @@ namespace Scared_IRL
                             camera_shots.Add(126);
                             // This option loops back to the ending. Pressing A here ends the game
                             // through the game_over check.
-                            this.option.Add(new option("A", 0, 1, "scene5_phone_end", "scene5_phone_ending"));
+                            this.options.Add(new option("A", 0, 1, "scene5_phone_end", "scene5_phone_ending"));
                             break;
                         case "scene5_knife_to_A":
                             can_move = false;
@@ -1766,7 +1766,7 @@ namespace Scared_IRL
                             left_right = true;
                             camera_index = 0;
                             camera_shots.Add(86);
-                            this.option.Add(new option("A", 0, 1, "scene5_A_to_B", "scene5_knife_B"));
+                            this.options.Add(new option("A", 0, 1, "scene5_A_to_B", "scene5_knife_B"));
                             break;
                         case "scene5_A_to_B":
                             sounds[1].Play();
@@ -1785,7 +1785,7 @@ namespace Scared_IRL
                             left_right = true;
                             camera_index = 0;
                             camera_shots.Add(94);
-                            this.option.Add(new option("A", 0, 1, "scene5_B_to_dead", "scene5_dead"));
+                            this.options.Add(new option("A", 0, 1, "scene5_B_to_dead", "scene5_dead"));
                             break;
                         case "scene5_B_to_dead":
                             sounds[1].Play();
@@ -1806,7 +1806,7 @@ namespace Scared_IRL
                             camera_shots.Add(116);
                             // The death shot replays itself on A in the same way and also ends the
                             // game.
-                            this.option.Add(new option("A", 0, 1, "scene5_B_to_dead", "scene5_dead"));
+                            this.options.Add(new option("A", 0, 1, "scene5_B_to_dead", "scene5_dead"));
                             break;
                     }
                     change_camera = false;
@@ -1951,7 +1951,7 @@ namespace Scared_IRL
                     // The options are checked against the camera_index from the current tick,
                     // after the stick handling. A shot whose can_move is false can still offer
                     // options, as scene2_wait_computer does.
-                    foreach (option item in this.option)
+                    foreach (option item in this.options)
                     {
                         if (camera_index >= item.left_side && camera_index <= item.right_side)
                         {

@@ -128,7 +128,7 @@ namespace Scared_IRL
         public bool change_camera = false;
         public int camera_index = 0;
 
-        public List<option> option = new List<option>();
+        public List<option> options = new List<option>();
 
         public float time_between = 5f;
         public float max_between = 10f;

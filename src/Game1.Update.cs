@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
@@ -1845,7 +1844,7 @@ namespace Scared_IRL
                                     if (time_between >= max_between)
                                     {
                                         time_between = max_between / 2f;
-                                        if (camera_index < camera_shots.Count() - 1)
+                                        if (camera_index < camera_shots.Count - 1)
                                         {
                                             camera_index += 1;
                                         }
@@ -1882,7 +1881,7 @@ namespace Scared_IRL
                                     if (time_between >= max_between)
                                     {
                                         time_between = max_between / 2f;
-                                        if (camera_index < camera_shots.Count() - 1)
+                                        if (camera_index < camera_shots.Count - 1)
                                         {
                                             camera_index += 1;
                                         }
@@ -1910,7 +1909,7 @@ namespace Scared_IRL
                                     camera_index--;
                                     if (camera_index < 0)
                                     {
-                                        camera_index = camera_shots.Count() - 1;
+                                        camera_index = camera_shots.Count - 1;
                                     }
                                 }
                             }
@@ -1921,7 +1920,7 @@ namespace Scared_IRL
                                 {
                                     time_between = max_between / 2f;
                                     camera_index++;
-                                    if (camera_index > camera_shots.Count() - 1)
+                                    if (camera_index > camera_shots.Count - 1)
                                     {
                                         camera_index = 0;
                                     }
@@ -1940,7 +1939,7 @@ namespace Scared_IRL
                         {
                             time_between = max_between / 2f;
                             camera_index++;
-                            if (camera_index > camera_shots.Count() - 1)
+                            if (camera_index > camera_shots.Count - 1)
                             {
                                 change_camera = true;
                                 my_camera = final_target;

@@ -82,11 +82,11 @@ namespace Scared_IRL
                                 // The source rectangle is 18 by 49 while the destination is 49 by
                                 // 18, so the arrow image is stretched across instead of kept
                                 // upright.
-                                spriteBatch.Draw(arrows, new Rectangle(345, 300, 7 * 7, 2 * 9), new Rectangle(0, 7, 2 * 9, 7 * 7), Color.White);
+                                spriteBatch.Draw(arrows, new Rectangle(345, 300, 49, 18), new Rectangle(0, 7, 18, 49), Color.White);
                             }
                             if (camera_index < camera_shots.Count - 1)
                             {
-                                spriteBatch.Draw(arrows, new Rectangle(445, 300, 7 * 7, 2 * 9), new Rectangle(92, 7, 2 * 9, 7 * 7), Color.White);
+                                spriteBatch.Draw(arrows, new Rectangle(445, 300, 49, 18), new Rectangle(92, 7, 18, 49), Color.White);
                             }
                         }
                         else
@@ -113,8 +113,8 @@ namespace Scared_IRL
 
                     else
                     {
-                        spriteBatch.Draw(arrows, new Rectangle(345, 300, 7 * 7, 2 * 9), new Rectangle(0, 7, 9 * 2, 49), Color.White);
-                        spriteBatch.Draw(arrows, new Rectangle(445, 300, 7 * 7, 2 * 9), new Rectangle(92, 7, 9 * 2, 49), Color.White);
+                        spriteBatch.Draw(arrows, new Rectangle(345, 300, 49, 18), new Rectangle(0, 7, 18, 49), Color.White);
+                        spriteBatch.Draw(arrows, new Rectangle(445, 300, 49, 18), new Rectangle(92, 7, 18, 49), Color.White);
                     }
                 }
 
@@ -127,9 +127,9 @@ namespace Scared_IRL
                     {
                         if(o.button_press == "A")
                         {
-                            // Takes a 43-pixel-wide slice starting at x 186 of the buttons sheet
-                            // (86 * 0.5, truncated to int) and draws it at the same size.
-                            spriteBatch.Draw(buttons, new Rectangle(400, 300,(int)(86*0.5), 40), new Rectangle(186, 0,(int)(86*0.5), 40), Color.White);
+                            // Takes the 43-pixel-wide slice starting at x 186 of the buttons sheet
+                            // and draws it at the same size.
+                            spriteBatch.Draw(buttons, new Rectangle(400, 300, 43, 40), new Rectangle(186, 0, 43, 40), Color.White);
                         }
                         if(o.button_press == "Forward")
                         {
@@ -172,7 +172,7 @@ namespace Scared_IRL
                     spriteBatch.Draw(all_level_textures[20], new Rectangle(495 + (int)position.X, 250 + (int)position.Y, all_level_textures[20].Width / 2, all_level_textures[20].Height / 2), Color.White);
                     if(yellow_bear < max_yellow_bear)
                     {
-                        spriteBatch.Draw(buttons, new Rectangle(75, 150, (int)(86*0.5), 40), new Rectangle(186, 0,(int)( 86*0.5), 40), Color.White);
+                        spriteBatch.Draw(buttons, new Rectangle(75, 150, 43, 40), new Rectangle(186, 0, 43, 40), Color.White);
                     }
                 }
                 else if (looking_at != 41)
@@ -193,7 +193,7 @@ namespace Scared_IRL
                     else if(yellow_bear < max_yellow_bear || doomed > 0)
                     {
                         spriteBatch.Draw(all_level_textures[41], new Rectangle(0, 0, 800, 500), Color.White);
-                        spriteBatch.Draw(buttons, new Rectangle(700, 150, (int)(86*0.5), 40), new Rectangle(186, 0,(int)(86*0.5), 40), Color.White);
+                        spriteBatch.Draw(buttons, new Rectangle(700, 150, 43, 40), new Rectangle(186, 0, 43, 40), Color.White);
                     }
                     else if ( yellow_bear > max_yellow_bear )
                     {

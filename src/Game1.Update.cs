@@ -1899,7 +1899,7 @@ namespace Scared_IRL
                         }
                         else
                         {
-                            //Does a circluar rotation
+                            //Does a circular rotation
                             if (current.ThumbSticks.Left.X <= -0.24f)
                             {
                                 time_between -= speed;
@@ -2473,14 +2473,14 @@ namespace Scared_IRL
                                 {
                                     if (bear == 0)
                                     {
-                                        if (surprise_timer == max_suprise_timer)
+                                        if (surprise_timer == max_surprise_timer)
                                         {
                                             sounds[2].Play();
                                         }
                                         surprise_timer--;
                                         if (surprise_timer == 0)
                                         {
-                                            surprise_timer = max_suprise_timer;
+                                            surprise_timer = max_surprise_timer;
                                             bear = -1;
                                             bear_timer = max_e_timer;
                                         }
@@ -2491,14 +2491,14 @@ namespace Scared_IRL
                                     }
                                     if (spider == 0)
                                     {
-                                        if (surprise_timer == max_suprise_timer)
+                                        if (surprise_timer == max_surprise_timer)
                                         {
                                             sounds[2].Play();
                                         }
                                         surprise_timer--;
                                         if (surprise_timer == 0)
                                         {
-                                            surprise_timer = max_suprise_timer;
+                                            surprise_timer = max_surprise_timer;
                                             spider = -1;
                                             spider_timer = max_e_timer;
                                         }

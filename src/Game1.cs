@@ -78,7 +78,7 @@ namespace Scared_IRL
         public bool dead_man = false;
 
         public int surprise_timer = 20;
-        public int max_suprise_timer = 20;
+        public int max_surprise_timer = 20;
 
         public int fail_time = 0;
         public int max_fail_time = 20;

@@ -385,7 +385,6 @@ namespace Scared_IRL.Tests
 
         static IEnumerable Phone(Play play)
         {
-            var game = play.game;
             yield return play.Start();
             yield return play.Load(5);
             yield return play.In("scene5_attic_pan");
@@ -400,7 +399,6 @@ namespace Scared_IRL.Tests
 
         static IEnumerable Knife(Play play)
         {
-            var game = play.game;
             yield return play.Start();
             yield return play.Load(5);
             yield return play.Shot("scene5_choice_pan", "scene5_choice_pan");

@@ -177,7 +177,6 @@ namespace Scared_IRL.Tests
 
         static IEnumerable Kitchen(Play play)
         {
-            var game = play.game;
             yield return play.Start();
             yield return play.Load(1);
             yield return play.Shot("scene2_kitchen_pan", "scene2_kitchen_pan");
